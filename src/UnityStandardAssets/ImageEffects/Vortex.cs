@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace UnityStandardAssets.ImageEffects
+{
+    [ExecuteInEditMode]
+	[AddComponentMenu ("Image Effects/Displacement/Vortex")]
+	public class Vortex : ImageEffectBase
+	{
+		public Vector2 radius = new Vector2 (0.4f, 0.4f);
+		/// <summary>
+		/// Unlike Twirl, angle has no Inspector range, so any value goes to RenderDistortion.
+		/// </summary>
+		public float angle = 50.0f;
+
+		public Vector2 center = new Vector2 (0.5f, 0.5f);
+
+		void OnRenderImage(RenderTexture source, RenderTexture destination)
+		{
+			ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+		}
+	}
+}
