@@ -29,6 +29,9 @@ public class PlayerController : MonoBehaviour {
     private int numforcePull;
     private int zone;
     private int highscore;
+    // Key presses and releases last one frame, which may run no fixed step or several, so Update
+    // keeps them until the next fixed step takes them.
+    private bool boostPressed, gravityReleased, pullReleased, pushReleased;
 
     public GameObject coinPrefab;
     public GameObject[] coins;
@@ -58,6 +61,10 @@ public class PlayerController : MonoBehaviour {
             highscore = count;
             PlayerPrefs.SetInt("highscore", highscore);
         }
+        boostPressed |= Input.GetKeyDown("space");
+        gravityReleased |= Input.GetKeyUp("g");
+        pullReleased |= Input.GetKeyUp("t");
+        pushReleased |= Input.GetKeyUp("r");
     }
 
     void FixedUpdate()
@@ -83,7 +90,7 @@ public class PlayerController : MonoBehaviour {
         Vector3 movement = new Vector3(moveHorizontal, 0.0f, moveVertical);
         rb.AddForce(movement * speed);
 
-        if (Input.GetKeyDown("space")) {
+        if (boostPressed) {
             StartCoroutine(speedUp());
         }
  
@@ -108,7 +115,7 @@ public class PlayerController : MonoBehaviour {
 
         }
 
-        if (Input.GetKeyUp("g")) {
+        if (gravityReleased) {
             infoText.text = "Gravity Altered!";
             gravityLow = !gravityLow;
             if (gravityLow)
@@ -121,7 +128,7 @@ public class PlayerController : MonoBehaviour {
             }
         }
 
-        if (Input.GetKeyUp("t") && numforcePull > 0)
+        if (pullReleased && numforcePull > 0)
         {
             infoText.text = "Force Pull Activated!";
             coins = GameObject.FindGameObjectsWithTag("Pickup");
@@ -145,7 +152,7 @@ public class PlayerController : MonoBehaviour {
             }
         }
 
-        if (Input.GetKeyUp("r") && numforcePush > 0)
+        if (pushReleased && numforcePush > 0)
         {
             infoText.text = "Force Push Activated!";
             rocks = GameObject.FindGameObjectsWithTag("solidrocks");
@@ -190,6 +197,7 @@ public class PlayerController : MonoBehaviour {
                 gameOver();
             }
         }
+        boostPressed = gravityReleased = pullReleased = pushReleased = false;
     }
 
     IEnumerator slow()

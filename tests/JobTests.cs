@@ -110,7 +110,9 @@ public class JobTests
             return ball.velocity.x - before;
         }
 
-        Play(1, "space");
+        // A press in a frame that runs no fixed step is taken by the next step.
+        EngineHost.Frame(0, "space");
+        Play(1);
         Assert.Equal("Speed Boost Button Pressed!", player.infoText.text);
         Assert.Equal(1, PushRight(), 3);
         Play(147);
@@ -123,7 +125,7 @@ public class JobTests
     public void ReleasingGSwitchesGravityAndHighGravityPushesToZ19_8()
     {
         Play(1, "g");
-        Play(1);
+        Play(2);
         Assert.Equal("Gravity Altered!", player.infoText.text);
         Play(1, "down");
         Assert.Equal("Gravity: high", player.gravityText.text);
@@ -132,6 +134,12 @@ public class JobTests
         ball.velocity = new Vector3(0, 0, 0);
         Play(1, "up");
         Assert.Equal(0, ball.velocity.z, 3);
+
+        // A release in a frame that runs two fixed steps switches once.
+        EngineHost.Frame(2, "g");
+        EngineHost.Frame(2);
+        Play(2);
+        Assert.Equal("Gravity: low", player.gravityText.text);
     }
 
     [Fact]
@@ -155,7 +163,9 @@ public class JobTests
         GameObject[] packs = GameObject.FindGameObjectsWithTag("Pickup");
         packs[0].transform.position = ball.position + new Vector3(31, 0, 0);
         packs[1].transform.position = ball.position + new Vector3(0, 0, 32);
+        // A release in a frame that runs no fixed step is taken by the next step.
         Play(1, "t");
+        EngineHost.Frame(0);
         Play(2);
         Assert.Equal(1, (packs[0].transform.position - ball.position).sqrMagnitude, 2);
         Assert.False(packs[0].activeSelf);
@@ -164,7 +174,7 @@ public class JobTests
 
         packs[2].transform.position = ball.position + new Vector3(10, 0, 0);
         Play(1, "t");
-        Play(1);
+        Play(2);
         AssertNear(ball.position + new Vector3(10, 0, 0), packs[2].transform.position);
     }
 
@@ -178,15 +188,22 @@ public class JobTests
         far.position = ball.position + new Vector3(0, 0, 32);
         kinematic.position = ball.position + new Vector3(0, 0, -10);
         Play(1, "r");
-        Play(2);
+        Play(3);
         Assert.Equal("Force Push Activated!", player.infoText.text);
         Assert.Equal(new[] { 40f, 0, 0 }, new[] { near, far, kinematic }.Select(body => body.velocity.y));
         AssertNear(ball.position + new Vector3(0, 0, -10), kinematic.position);
         Assert.Equal("ForcePush: 0", player.powerUpText.text);
 
         Play(1, "r");
-        Play(1);
+        Play(2);
         Assert.Equal(40, near.velocity.y, 3);
+
+        // A release in a frame that runs two fixed steps uses one push.
+        Collect(20);
+        Play(1, "r");
+        EngineHost.Frame(2);
+        Play(2);
+        Assert.Equal("ForcePush: 1", player.powerUpText.text);
     }
 
     [Fact]

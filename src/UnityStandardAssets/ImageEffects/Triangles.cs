@@ -58,6 +58,7 @@ namespace UnityStandardAssets.ImageEffects
 			Triangles.currentTris = totalTris;
 			// For example, 320 × 240 = 76800 triangles gives 4 meshes, the last holding 11802.
 			int meshCount = Mathf.CeilToInt((float)(1 * totalTris) / ((float)(1 * trisPerMesh)));
+			Triangles.Cleanup();
 			Triangles.meshes = new Mesh[meshCount];
 			int triOffset = 0;
 			int meshIndex = 0;
