@@ -73,7 +73,6 @@ namespace UnityEngine
         public const float Deg2Rad = MathF.PI / 180;
 
         public static float Floor(float f) => MathF.Floor(f);
-        public static int FloorToInt(float f) => (int)MathF.Floor(f);
         public static int CeilToInt(float f) => (int)MathF.Ceiling(f);
         public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
     }

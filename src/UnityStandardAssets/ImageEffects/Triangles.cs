@@ -57,14 +57,14 @@ namespace UnityStandardAssets.ImageEffects
 			int totalTris = totalWidth * totalHeight;
 			Triangles.currentTris = totalTris;
 			// For example, 320 × 240 = 76800 triangles gives 4 meshes, the last holding 11802.
-			int meshCount = Mathf.CeilToInt((float)(1 * totalTris) / ((float)(1 * trisPerMesh)));
+			int meshCount = Mathf.CeilToInt((float)totalTris / trisPerMesh);
 			Triangles.Cleanup();
 			Triangles.meshes = new Mesh[meshCount];
 			int triOffset = 0;
 			int meshIndex = 0;
 			while (triOffset < totalTris)
 			{
-				int triCount = Mathf.FloorToInt((float)Mathf.Clamp(totalTris - triOffset, 0, trisPerMesh));
+				int triCount = Mathf.Clamp(totalTris - triOffset, 0, trisPerMesh);
 				Triangles.meshes[meshIndex] = Triangles.GetMesh(triCount, triOffset, totalWidth, totalHeight);
 				meshIndex++;
 				triOffset += trisPerMesh;
@@ -87,8 +87,8 @@ namespace UnityStandardAssets.ImageEffects
 				int vertexIndex = i * 3;
 				int triIndex = triOffset + i;
 				// With width 4, triangle 6 lands in column 2, row 1.
-				float x = Mathf.Floor((float)(triIndex % totalWidth)) / (float)totalWidth;
-				float y = Mathf.Floor((float)(triIndex / totalWidth)) / (float)totalHeight;
+				float x = Mathf.Floor(triIndex % totalWidth) / totalWidth;
+				float y = Mathf.Floor(triIndex / totalWidth) / totalHeight;
 				// Maps 0..1 to clip-style -1..1 on both axes.
 				Vector3 position = new Vector3(x * 2f - 1f, y * 2f - 1f, 1f);
 				vertices[vertexIndex] = position;
