@@ -10,7 +10,7 @@ public class CliffSpawning : MonoBehaviour {
     void Start () {
         for (int i = 0; i < numCliffs; i++) {
             // Cliffs stack 10 units apart, so 20 cliffs span y from 0 to 190.
-            Vector3 position = new Vector3(Random.Range(-50.0f, 50.0f), spacing * i * 1f, Random.Range(-20.0f, 20.0f));
+            Vector3 position = new Vector3(Random.Range(-50.0f, 50.0f), spacing * i, Random.Range(-20.0f, 20.0f));
             Instantiate(prefab, position, Quaternion.identity);
         }
 
