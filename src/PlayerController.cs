@@ -78,8 +78,7 @@ public class PlayerController : MonoBehaviour {
         // 19.8.
         if (!gravityLow) {
             moveVertical *= 0;
-            float tmp = transform.position.z;
-            if (tmp <= 19.8f) {
+            if (transform.position.z <= 19.8f) {
                 moveVertical += 0.9f;
             }
         }
@@ -137,12 +136,12 @@ public class PlayerController : MonoBehaviour {
             foreach (GameObject obj in coins)
             {
                 // A squared distance under 1000 means within about 31.6 units.
-                float distance = (rb.position -obj.transform.position).sqrMagnitude;
-                if (distance < 1000)
+                float sqrDistance = (rb.position -obj.transform.position).sqrMagnitude;
+                if (sqrDistance < 1000)
                 {
                     // The ball spins, so its local forward and the spot where packs land keep
                     // rotating.
-                    obj.GetComponent<Rigidbody>().transform.position = rb.transform.position + rb.transform.TransformDirection(Vector3.forward) *1;
+                    obj.GetComponent<Rigidbody>().transform.position = rb.transform.position + rb.transform.TransformDirection(Vector3.forward);
 
                 }
             }
@@ -163,8 +162,8 @@ public class PlayerController : MonoBehaviour {
 
             foreach (GameObject obj in rocks)
             {
-                float distance = (rb.position - obj.transform.position).sqrMagnitude;
-                if (distance < 1000)
+                float sqrDistance = (rb.position - obj.transform.position).sqrMagnitude;
+                if (sqrDistance < 1000)
                 {
                     obj.GetComponent<Rigidbody>().AddForce(upform * speed);
                 }
