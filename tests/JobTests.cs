@@ -10,7 +10,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of shared/JOBS.md, played on the example's scene. Each test starts from an empty
+/// The scripts' jobs, played on the example's scene. Each test starts from an empty
 /// PlayerPrefs with the ball at (-22, -100, 0), where nothing spawns, after the scene's first frame.
 /// </summary>
 public class JobTests
